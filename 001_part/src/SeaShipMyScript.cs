@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Reads its own MovieClipBehaviour at start and keeps no reference.
+/// </summary>
+public class SeaShipMyScript : MonoBehaviour {
+	 
+	// Use this for initialization
+	void Start () {
+		MovieClipBehaviour bBB = GetComponent("MovieClipBehaviour") as MovieClipBehaviour;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
