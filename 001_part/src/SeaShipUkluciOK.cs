@@ -144,6 +144,12 @@ public class SeaShipUkluciOK : MonoBehaviour {
 	}
 	// Use this for initialization
 	void Start () {
+		// The grid is static and outlives scene loads, so each new placement starts from a clear one.
+		for(iNOV=0;iNOV<9;iNOV++){
+			for(jNOV=0;jNOV<9;jNOV++){
+				mrezaPlayerBrodovi[iNOV,jNOV]=0;
+			}
+		}
 		// Grid origin and cell size scale with screen height. With a height of 640, ofset is about
 		// 14 and kockaXY is about 68.
 		ofset=Screen.height/45.714f;

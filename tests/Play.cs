@@ -1,0 +1,35 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Drives the console player as a user would and collects what it prints.</summary>
+public static class Play
+{
+	public const string Shared = Program.Device + "gamexmldata.xml";
+
+	public static List<string> Run(params string[] commands)
+	{
+		var lines = new List<string>();
+		Engine.Print = lines.Add;
+		Program.Start(960, 640);
+		lines.Clear();
+		foreach (string c in commands) Program.Run(c);
+		return lines;
+	}
+
+	/// <summary>A challenge file of the phone app's format, written for the host command.</summary>
+	public static string File(string battlepal, string entry = "")
+	{
+		string path = Path.Combine(Path.GetTempPath(), "challenge.xml");
+		System.IO.File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<challenge><battlepal><cid>501</cid>" +
+			"<challenger>11</challenger><opponent>22</opponent><cname>Ana</cname><oname>Boris</oname><winner></winner><points>10</points>" +
+			battlepal + "</battlepal><entry>" + entry + "</entry></challenge>");
+		return "host " + path;
+	}
+
+	public static string[] Levels(IEnumerable<string> lines) { return lines.Where(l => l.StartsWith("level ")).Select(l => l.Substring(6)).ToArray(); }
+}
