@@ -54,6 +54,7 @@ public class KungFuXmlReadData : MonoBehaviour {
 				KungFuSplash.battlepalchallenger=node0["challenger"].InnerText;
 				KungFuSplash.battlepalopponent=node0["opponent"].InnerText;
 				KungFuSplash.winner=node0["winner"].InnerText;
+				KungFuSplash.points=node0["points"].InnerText;
 			}
 			XmlNodeList nodeList1;
 			nodeList1 = xmlDoc.GetElementsByTagName("status");

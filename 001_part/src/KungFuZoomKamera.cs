@@ -20,7 +20,7 @@ public class KungFuZoomKamera : MonoBehaviour
 	
 			}
 
-			if(broj == 24)
+			if(broj == 25)
 			{
 				zumot = true;
 			}

@@ -44,7 +44,7 @@ public static class Program
 		switch (w[0])
 		{
 			case "host":
-				File.Copy(arg, Device + "gamexmldata.xml", true);
+				File.WriteAllBytes(Device + "gamexmldata.xml", File.ReadAllBytes(arg));
 				PlayerPrefs.SetInt("battlepal_reset_unity", 123);
 				break;
 			case "frames":
@@ -57,7 +57,7 @@ public static class Program
 				Drag(n[0], n[1], n[2], n[3], 5);
 				break;
 			case "press":
-				GuiCall call = Engine.Gui.LastOrDefault(c => c.name == arg || c.style == arg);
+				GuiCall call = Engine.Gui.FirstOrDefault(c => c.name == arg || c.style == arg);
 				if (call == null) Engine.Print("no control " + arg);
 				else Drag(call.rect.x + call.rect.width / 2, Screen.height - call.rect.y - call.rect.height / 2, 0, 0, -1);
 				break;

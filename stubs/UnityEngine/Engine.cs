@@ -183,7 +183,7 @@ namespace UnityEngine
 		}
 
 		public static bool Button(Rect r, string text, string style) { return Draw("Button", r, text, style); }
-		public static bool Toggle(Rect r, bool value, string text, string style) { return Draw("Toggle", r, text, style) ? !value : value; }
+		public static bool Toggle(Rect r, bool value, string text, string style) { return Draw(value ? "Toggle on" : "Toggle off", r, text, style) ? !value : value; }
 		public static void Label(Rect r, string text, string style) { Draw("Label", r, text, style); }
 		public static void Label(Rect r, string text) { Draw("Label", r, text, null); }
 		public static bool Button(Rect r, Texture image) { return Draw("Button", r, Name(image), null); }
