@@ -42,6 +42,7 @@ public class KungFuTests
 		Assert.Equal(new[] { "KungFuSplash" }, Play.Levels(lines));
 		Program.Run("frames 1");
 		Assert.Equal(level, Application.loadedLevelName);
+		Assert.True(GameObject.Find("Kung Fu Menu"));
 		Assert.Equal(character, KungFuSelect.chooseCharacter);
 		Assert.Equal(own, KungFuSplash.moeime);
 		if (status == "1")
@@ -117,5 +118,104 @@ public class KungFuTests
 		Assert.Equal(new[] { "5", "4", "3", "2", "1" }, KungFuOpponentMoves.OpponentDefenses);
 		Assert.Equal("1", KungFuOpponentMoves.chooseCharacter);
 		Assert.Equal("Boris", KungFuSplash.moeime);
+	}
+
+	static string Between(System.Collections.Generic.List<string> lines, string level)
+	{
+		int at = lines.IndexOf("level " + level);
+		return string.Join(" ", lines.Skip(at + 1).TakeWhile(l => !l.StartsWith("level ")).Where(l => l.StartsWith("asset ")).Select(l => l.Substring(6)));
+	}
+
+	[Fact]
+	public void FiveRoundsPlayTheMovesAndCountTheHitsOnBothSides()
+	{
+		var lines = Play.Run(File("4", "<challenger>2</challenger><opponent>4</opponent>", "1234514325", "1234521345"), "frames 90");
+		Assert.Equal("C2idleAnim C2HighPunchAnim C2HighPunchBlockAnim oC4idleAnim oC4HighPunchAnim oC4HitHighAnim", Between(lines, "KungFuGame"));
+		Program.Run("frames 40");
+		Assert.True(KungFuPlayAnim.kamera);
+		Assert.True(GameObject.Find("Main Camera").transform.position.z > 0.5f);
+		Program.Run("frames 160");
+		Assert.Equal(new[] { false, true }, new[] { KungFuPlayAnim.Runda1p, KungFuPlayOpponent.Runda1 });
+		Program.Run("frames 820");
+		Assert.Equal("C2idleAnim C2MidPunchAnim C2HitMidAnim oC4idleAnim oC4MidPunchAnim oC4HitMidAnim", Between(lines, "KungFuGame2"));
+		Assert.Equal("C2idleAnim C2HighKickAnim C2HighKickBlockAnim oC4idleAnim oC4HighKickAnim oC4HighKickBlockAnim", Between(lines, "KungFuGame3"));
+		Assert.Equal("C2idleAnim C2LowKickAnim C2HitLowAnim oC4idleAnim oC4LowKickAnim oC4LowBlockAnim", Between(lines, "KungFuGame4"));
+		Assert.Equal("C2idleAnim C2SwipeAnim C2SwipeBlockAnim oC4idleAnim oC4SwipeAnim oC4SwipeBlockAnim", Between(lines, "KungFuGame5"));
+		Assert.Equal(new[] { "KungFuSplash", "KungFuFinished", "KungFuGame", "KungFuGame2", "KungFuGame3", "KungFuGame4", "KungFuGame5", "KungFuKraj" }, Play.Levels(lines));
+		Assert.Equal(2, KungFuPlayAnim.pobediOponent);
+		Assert.Equal(2, KungFuPlayOpponent.pobediplayer);
+		Assert.Equal("C2Knockout2Anim oC4Knockout2Anim", Between(lines, "KungFuKraj"));
+		Assert.Equal(new[] { false, true, false, true, false }, Engine.Gui.Where(c => c.kind.StartsWith("Toggle") && c.rect.x > 480).Select(c => c.kind == "Toggle on"));
+		Assert.Equal(new[] { true, true, false, false, false }, Engine.Gui.Where(c => c.kind.StartsWith("Toggle") && c.rect.x < 480).Select(c => c.kind == "Toggle on"));
+		Assert.Contains(Engine.Gui, c => c.name == "nereseno");
+		Assert.Contains(Engine.Gui, c => c.name == "Ana\nas ZENG SUM");
+		Assert.Contains(Engine.Gui, c => c.name == "Boris\nas BLUES REE");
+	}
+
+	[Theory]
+	[InlineData(1, 3, "pobeda", "22", "C3WinAnim oC1Knockout2Anim")]
+	[InlineData(3, 1, "izgubi", "11", "C3Knockout2Anim oC1WinAnim")]
+	[InlineData(2, 2, "nereseno", "0", "C3Knockout2Anim oC1Knockout2Anim")]
+	public void ResultShowsTheWinnerWritesItAndClearsTheMatch(int hitsOnMe, int hitsOnThem, string banner, string winner, string clips)
+	{
+		Play.Run(File("1", "<challenger>1</challenger>", "1234512345"), "frames 3");
+		KungFuSelect.chooseCharacter = "3";
+		KungFuPlayAnim.pobediOponent = hitsOnMe;
+		KungFuPlayOpponent.pobediplayer = hitsOnThem;
+		var lines = Play.Run("load KungFuKraj", "frames 8");
+		Assert.Equal(clips, Between(lines, "KungFuKraj"));
+		Assert.Contains(Engine.Gui, c => c.name == banner);
+		Assert.Contains(Engine.Gui, c => c.name == "Boris\nas RED SONJA");
+		XmlDocument doc = Shared();
+		Assert.Equal("2", Text(doc, "challenge/battlepal/status"));
+		Assert.Equal(winner, Text(doc, "challenge/battlepal/winner"));
+		Assert.Equal("1", Text(doc, "challenge/entry/character/challenger"));
+		Assert.Equal("3", Text(doc, "challenge/entry/character/opponent"));
+		Program.Run("frames 113");
+		Assert.Equal("KungFuKraj", Application.loadedLevelName);
+		Program.Run("frames 1");
+		Assert.Equal("battlepalMain", Application.loadedLevelName);
+		Assert.True(NativeMethod.finished);
+		Assert.Equal(0, KungFuPlayAnim.pobediOponent + KungFuPlayOpponent.pobediplayer);
+		Assert.Equal("", KungFuSplash.status + KungFuSelect.chooseCharacter + KungFuChooseAttacks.PlayerAttacks[0]);
+	}
+
+	[Fact]
+	public void FinishedDuelIsRewrittenOnceAsStatusFourThenReplayed()
+	{
+		var lines = Play.Run(File("2", "<challenger>2</challenger><opponent>4</opponent>", "1234514325", "5432121345"), "frames 80");
+		Assert.Equal("KungFuGame", Play.Levels(lines).Last());
+		XmlDocument doc = Shared();
+		Assert.Equal("4", Text(doc, "challenge/battlepal/status"));
+		Assert.Equal("4", Text(doc, "challenge/entry/character/opponent"));
+		Assert.Equal("5", Text(doc, "challenge/entry/round[1]/opponent/value1"));
+		Assert.Equal("5", Text(doc, "challenge/entry/round[5]/challenger/value2"));
+		string written = System.IO.File.ReadAllText(Play.Shared);
+		lines = Play.Run("host " + Play.Shared, "frames 80");
+		Assert.Equal("KungFuGame", Play.Levels(lines).Last());
+		Assert.Equal(written, System.IO.File.ReadAllText(Play.Shared));
+	}
+
+	[Fact]
+	public void SceneHelpersPlaceThePlatesShowTheJumpAndKeepTheMusic()
+	{
+		var lines = Play.Run(File("4", "<challenger>2</challenger><opponent>4</opponent>", "5555555555", "1234512345"), "frames 80");
+		Assert.Null(GameObject.Find("Kung Fu Menu"));
+		GameObject music = GameObject.Find("Kung Fu In Game Play");
+		Assert.Equal(new Rect(-30, 559.9f, 300, 70).ToString(), GameObject.Find("Untitled-1").guiTexture.pixelInset.ToString());
+		Assert.Equal(new Rect(690, 559.9f, 300, 70).ToString(), GameObject.Find("Untitled-2").guiTexture.pixelInset.ToString());
+		Assert.DoesNotContain("asset JumpAnim1", lines);
+		Program.Run("frames 100");
+		Assert.Contains("asset JumpAnim1", lines);
+		GameObject jump = GameObject.Find("JumpAnim1(Clone)");
+		Assert.NotNull(jump.GetComponent<MovieClipBehaviour>());
+		Program.Run("frames 100");
+		Assert.Null(jump.GetComponent<MovieClipBehaviour>());
+		Assert.Equal("KungFuGame2", Application.loadedLevelName);
+		Assert.True(music);
+		Assert.Contains("asset oC4SopkaAnim", lines);
+		Program.Run("load battlepalMain");
+		Program.Run("frames 2");
+		Assert.False(music);
 	}
 }
