@@ -29,7 +29,8 @@ namespace UnityEngine
 		/// <summary>A fresh device: empty scene, prefs and input, the given landscape size.</summary>
 		public static void Reset(int width, int height)
 		{
-			scene.Clear(); pendingDestroys.Clear(); coroutines.Clear(); Gui.Clear();
+			foreach (GameObject g in scene.ToArray()) Remove(g);
+			pendingDestroys.Clear(); coroutines.Clear(); Gui.Clear();
 			pendingLevel = null; frame = 0;
 			PlayerPrefs.ints.Clear();
 			Application.loadedLevelName = null;
