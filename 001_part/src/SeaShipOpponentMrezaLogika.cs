@@ -133,6 +133,7 @@ public class SeaShipOpponentMrezaLogika : MonoBehaviour {
 						int.Parse(SeaShipNamesti.mrezaPlayerBrodovi[i,j].ToString())==4||
 						int.Parse(SeaShipNamesti.mrezaPlayerBrodovi[i,j].ToString())==5)
 					{	
+						PuknatBrod(int.Parse(SeaShipNamesti.mrezaPlayerBrodovi[i,j].ToString()));
 						mreza[i,j]=2;
 					}
 					else

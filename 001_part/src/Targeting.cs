@@ -394,6 +394,21 @@ public class Targeting : MonoBehaviour {
 			for(i = 0; i < count; i++)
 			{
 				Touch touch = Input.GetTouch(i);
+				// A touch on the menu button is no aim: when it ends there it opens the menu, the
+				// reverse of pocekaj.
+				if(GameObject.Find ("BtnManu").guiTexture.HitTest(touch.position))
+				{
+					if(touch.phase == TouchPhase.Ended)
+					{
+						iskluciSve = true;
+						iskluciSve1 = true;
+						GameObject.Find ("pozadina").guiTexture.enabled = true;
+						GameObject.Find ("postpone").guiTexture.enabled = true;
+						GameObject.Find ("forfeit").guiTexture.enabled = true;
+						GameObject.Find ("cancelbtn").guiTexture.enabled = true;
+					}
+					continue;
+				}
 				// Only a touch inside a marker's kockaXY square picks it up. When markers overlap,
 				// the highest-numbered one wins.
 				if(proverigo == true)

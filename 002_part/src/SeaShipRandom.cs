@@ -32,6 +32,7 @@ public class SeaShipRandom : UnityEngine.MonoBehaviour
         // start therefore comes from this Kordinati4 call.
         Kordinati4();
         Naredi();
+        Main();
     }
     public void Kordinati1()
     {

@@ -1,6 +1,6 @@
 // Stand-in for the game's Unity scenes (not the scenes themselves): the scene table of
 // ../../../shared/DESIGN.md. Each line is an object: its name, then what it carries: tex (a
-// GUITexture; tex@x,y,w,h places it in fractions of the screen, tex- starts it disabled), clip (a
+// GUITexture; tex@x,y,w,h places it in fractions of the screen, tex- or tex-@... starts it disabled), clip (a
 // MovieClipBehaviour), renderer, audio, camera, or a script; field=Object wires the script before it.
 // A name part {1-5} makes one object for each number. Missing art is filled with blank placeholders.
 using System;
@@ -103,7 +103,7 @@ Brodoj000{1-5}svrten | tex movementJS
 BtnOK | tex
 OK1 | tex
 BtnRandom | tex
-BtnManu | tex
+BtnManu | tex@0.9,0.84,0.09375,0.140625
 exit button | tex" + SeaShipBoard,
 		["SeaShipPukanje"] = @"
 Aim | audio Targeting SeaShipVoigrata SeaShipMrezaLogika SeaShipFiksirajPukalo
@@ -112,16 +112,16 @@ Selectot2 | tex@0.68,0.65,0.0708,0.1063
 Selectot3 | tex@0.68,0.5,0.0708,0.1063
 Selectot4 | tex@0.68,0.35,0.0708,0.1063
 Selectot5 | tex@0.68,0.2,0.0708,0.1063
-BtnManu | tex
+BtnManu | tex@0.9,0.84,0.09375,0.140625
 your shots | tex
-pozadina | tex-
-postpone | tex-
-forfeit | tex-
-cancelbtn | tex-
-Postpone1 | tex-
-Forfeit1 | tex-
-Yes | tex-
-No | tex-" + SeaShipBoard,
+pozadina | tex-@0.1,0.05,0.5,0.9
+postpone | tex-@0.1604,0.6844,0.3438,0.2375
+forfeit | tex-@0.1604,0.3719,0.3438,0.2375
+cancelbtn | tex-@0.1604,0.075,0.3438,0.2375
+Postpone1 | tex-@0.1,0.5,0.5,0.4
+Forfeit1 | tex-@0.1,0.5,0.5,0.4
+Yes | tex-@0.3003,0.1998,0.1458,0.2188
+No | tex-@0.565,0.1998,0.1458,0.2188" + SeaShipBoard,
 		["SeaShipCanonFire"] = @"
 FireCanonsAnimSp | clip SeaShipMyScript
 FireCanonsAnimSpIphone3 | clip
@@ -129,8 +129,8 @@ enemy shots | tex
 your shots | tex
 Canons | audio SeaShipCanons",
 		["SeaShipZakoceniBrodovi"] = @"
-Brodoj{1-5} | tex
-Brodoj{1-5}svrten | tex
+Brodoj{1-5} |
+Brodoj{1-5}svrten |
 enemy shots | tex" + SeaShipBoard + @"
 Fleet | audio SeaShipNamesti SeaShipNamesteni SeaShipOpponentMrezaLogika",
 		["SeaShipPostpone"] = "Postpone | SeaShipPostpone",
@@ -197,10 +197,10 @@ Fleet | audio SeaShipNamesti SeaShipNamesteni SeaShipOpponentMrezaLogika",
 	{
 		if (part.StartsWith("tex"))
 		{
-			var tex = new GUITexture { enabled = !part.EndsWith("-") };
-			if (part.StartsWith("tex@"))
+			var tex = new GUITexture { enabled = !part.StartsWith("tex-") };
+			if (part.Contains('@'))
 			{
-				float[] f = part.Substring(4).Split(',').Select(s => float.Parse(s, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+				float[] f = part.Substring(part.IndexOf('@') + 1).Split(',').Select(s => float.Parse(s, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
 				tex.pixelInset = new Rect(f[0] * Screen.width, f[1] * Screen.height, f[2] * Screen.width, f[3] * Screen.height);
 			}
 			return tex;
