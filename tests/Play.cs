@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -10,6 +13,23 @@ using Xunit;
 public static class Play
 {
 	public const string Shared = Program.Device + "gamexmldata.xml";
+	static readonly Dictionary<FieldInfo, object> initial = new Dictionary<FieldInfo, object>();
+
+	/// <summary>The game's statics as a new process has them, kept before any test runs.</summary>
+	[ModuleInitializer]
+	internal static void Keep()
+	{
+		foreach (Type t in typeof(NativeMethod).Assembly.GetTypes())
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral))
+				initial[f] = f.GetValue(null) is Array a ? a.Clone() : f.GetValue(null);
+	}
+
+	/// <summary>Gives the game's statics back their first values, as a new start of the game would.</summary>
+	public static void Fresh()
+	{
+		foreach (var kept in initial)
+			kept.Key.SetValue(null, kept.Value is Array a ? a.Clone() : kept.Value);
+	}
 
 	public static List<string> Run(params string[] commands)
 	{
