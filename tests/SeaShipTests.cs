@@ -163,4 +163,109 @@ public class SeaShipTests
 		bool enemy = level == "SeaShipZakoceniBrodovi";
 		Assert.Equal(enemy, lines.Count(l => l.StartsWith("level ")) == 2 && GameObject.Find("enemy shots") != null);
 	}
+
+	/// <summary>A later round seen by the challenger: both fleets are Fleet, each side's last targets and hit counts given.</summary>
+	static string Later(string myTargets, string myHits, string theirTargets, string theirHits)
+	{
+		return File("2", "1", "3", Side(Fleet, None, myTargets, myHits), Side(Fleet, None, theirTargets, theirHits));
+	}
+
+	static int[] Counts(bool mine)
+	{
+		return mine ? new[] { SeaShipMrezaLogika.br1, SeaShipMrezaLogika.br2, SeaShipMrezaLogika.br3, SeaShipMrezaLogika.br4, SeaShipMrezaLogika.br5 }
+			: new[] { SeaShipOpponentMrezaLogika.br1, SeaShipOpponentMrezaLogika.br2, SeaShipOpponentMrezaLogika.br3, SeaShipOpponentMrezaLogika.br4, SeaShipOpponentMrezaLogika.br5 };
+	}
+
+	/// <summary>Runs frames until the level is loaded, at most max.</summary>
+	static void Until(string level, int max = 1500)
+	{
+		for (int k = 0; k < max && Application.loadedLevelName != level; k++) Program.Run("frames 1");
+	}
+
+	[Fact]
+	public void YourVolleyHitsAndMissesTheOpponentsFleet()
+	{
+		var lines = Play.Run(Later("3132214161", "00000", "2141618121", "00000"));
+		Until("SeaShipPukanje");
+		Until("SeaShipCanonFire");
+		Assert.Equal(new[] { 0, 2, 0, 0, 0 }, Counts(true));
+		Assert.Equal(2, lines.Count(l => l == "vibrate"));
+		Assert.Equal(new[] { 2, 2, 1 }, new[] { SeaShipMrezaLogika.mreza[2, 0], SeaShipMrezaLogika.mreza[2, 1], SeaShipMrezaLogika.mreza[1, 0] });
+		Assert.Equal(new[] { "Hit", "Hit", "Miss", "Miss", "Miss" }, lines.Where(l => l.StartsWith("asset ")).Select(l => l.Substring(6)).OrderBy(n => n));
+	}
+
+	[Fact]
+	public void OpponentsVolleyIsCountedOnYourFleetThenYouAim()
+	{
+		var lines = Play.Run(Later("2141618121", "00000", "5152536181", "00000"));
+		Until("SeaShipZakoceniBrodovi");
+		Until("SeaShipSh3Toni", 200);
+		Assert.Equal(new[] { 0, 0, 4, 0, 0 }, Counts(false));
+		Assert.Equal(new[] { 2, 2, 2, 1 }, new[] { SeaShipOpponentMrezaLogika.mreza[4, 0], SeaShipOpponentMrezaLogika.mreza[4, 1], SeaShipOpponentMrezaLogika.mreza[4, 2], SeaShipOpponentMrezaLogika.mreza[5, 0] });
+		Until("SeaShipPukanje", 200);
+		Assert.Equal(new[] { "SeaShipSplash", "SeaShipCanonFire", "SeaShipPukanje", "SeaShipCanonFire", "SeaShipZakoceniBrodovi", "SeaShipSh3Toni", "SeaShipPukanje" }, Play.Levels(lines));
+		Assert.False(SeaShipVoigrata.poslepukanje);
+	}
+
+	[Theory]
+	[InlineData(1, "12", "10000")]
+	[InlineData(2, "33", "02000")]
+	[InlineData(3, "53", "00200")]
+	[InlineData(4, "74", "00030")]
+	[InlineData(5, "95", "00004")]
+	public void AShipSinksAtItsLengthOnEitherSide(int ship, string lastCell, string countsBefore)
+	{
+		const string misses = "21416181";
+		var lines = Play.Run(Later(lastCell + misses, countsBefore, misses + "21", "00000"));
+		Until("SeaShipSh" + ship + "Toni", 400);
+		Assert.Equal(new[] { ship == 1, ship == 5 }, new[] { SeaShipVoigrata.Sh1, SeaShipVoigrata.Sh5 });
+		Program.Run("frames 11");
+		Assert.True(GameObject.Find("TonenjeSh" + ship + "Anim").GetComponent<MovieClipBehaviour>().movieClip.isPlaying);
+		Until("SeaShipCanonFire", 100);
+
+		lines = Play.Run(Later(misses + "21", "00000", lastCell + misses, countsBefore));
+		Until("SeaShipSh" + ship + "Toni", 700);
+		Assert.Equal("SeaShipSh" + ship + "Toni", Application.loadedLevelName);
+		Until("SeaShipPukanje", 100);
+		Assert.DoesNotContain("SeaShipYouLose", Play.Levels(lines));
+	}
+
+	[Fact]
+	public void ANearlySunkShipHitOnceMoreDoesNotSinkYet()
+	{
+		var lines = Play.Run(Later("9121416181", "00003", "2141618121", "00000"), "frames 220");
+		Assert.DoesNotContain(Play.Levels(lines), l => l.StartsWith("SeaShipSh"));
+		Assert.Equal(4, SeaShipMrezaLogika.br5);
+	}
+
+	[Theory]
+	[InlineData(true, "SeaShipYouWin")]
+	[InlineData(false, "SeaShipYouLose")]
+	public void LastShipSunkEndsTheGame(bool mine, string level)
+	{
+		string finishing = "9521314161", harmless = "2141618121";
+		var lines = Play.Run(mine ? Later(finishing, "44554", harmless, "00000") : Later(harmless, "00000", finishing, "44554"), "frames 1200");
+		Assert.Equal(new[] { "SeaShipSh5Toni", level }, Play.Levels(lines).Skip(Play.Levels(lines).Length - 2));
+	}
+
+	[Fact]
+	public void SinkingOnBothSidesGoesOnToTheNextAim()
+	{
+		var lines = Play.Run(Later("1112214161", "00000", "1112214161", "00000"));
+		Until("SeaShipZakoceniBrodovi");
+		Until("SeaShipPukanje");
+		Program.Run("frames 15");
+		Assert.Equal(new[] { "SeaShipSplash", "SeaShipCanonFire", "SeaShipPukanje", "SeaShipSh1Toni", "SeaShipCanonFire", "SeaShipZakoceniBrodovi", "SeaShipSh1Toni", "SeaShipPukanje" }, Play.Levels(lines));
+		Assert.Equal(new[] { 2, 0, 0, 0, 0 }, Counts(true));
+		Assert.Contains(Engine.Gui, c => c.name == "selekt5");
+		Program.Run(Cell(1, 1));
+		Assert.Equal("82,82 68x68", Inset("Selectot1"));
+	}
+
+	[Fact]
+	public void TwoShipsSunkInOneVolleySinkOneAfterTheOther()
+	{
+		var lines = Play.Run(Later("1131214161", "12000", "2141618121", "00000"), "frames 400");
+		Assert.Equal(new[] { "SeaShipSh2Toni", "SeaShipSh1Toni", "SeaShipCanonFire" }, Play.Levels(lines).Skip(3).Take(3));
+	}
 }

@@ -113,6 +113,9 @@ public class SeaShipNamesteni : MonoBehaviour {
 	
 
 	pogodoci=false;
+	// Your volley is over once the opponent's comes, so the next aim scene aims, even when a
+	// sinking scene cut your volley short before it could clear the flag.
+	SeaShipVoigrata.poslepukanje=false;
 	
 	// Hit counts from before this volley; later comparisons reveal which ships took new hits.
 	a1 = SeaShipOpponentMrezaLogika.br1;
