@@ -23,15 +23,6 @@ public class KungFuTests
 	static readonly string[] Attacks = { "highPunch", "midPunch", "highKick", "lowKick", "Swipe" };
 	static readonly string[] Blocks = { "highPblock", "midblock", "highKblock", "lowblock", "swipeblock" };
 
-	static XmlDocument Shared()
-	{
-		var doc = new XmlDocument();
-		doc.Load(Play.Shared);
-		return doc;
-	}
-
-	static string Text(XmlDocument doc, string path) { return doc.SelectSingleNode(path).InnerText; }
-
 	[Theory]
 	[InlineData("-1", "1", "KungFuChooseAttacks", "Ana")]
 	[InlineData("1", "3", "KungFuChooseAttacks", "Boris")]
@@ -104,12 +95,12 @@ public class KungFuTests
 	{
 		var lines = Play.Run(new[] { File("-1"), "frames 90" }.Concat(Choose(Attacks)).Concat(Choose(Blocks.Reverse().ToArray())).Concat(new[] { "frames 10" }).ToArray());
 		Assert.Equal("battlepalMain", Play.Levels(lines).Last());
-		XmlDocument doc = Shared();
-		Assert.Equal("1", Text(doc, "challenge/battlepal/status"));
-		Assert.Equal("1", Text(doc, "challenge/battlepal/gid"));
-		Assert.Equal("Ana", Text(doc, "challenge/battlepal/cname"));
-		Assert.Equal("10", Text(doc, "challenge/battlepal/points"));
-		Assert.Equal("1", Text(doc, "challenge/entry/character/challenger"));
+		XmlDocument doc = Play.Written();
+		Assert.Equal("1", Play.Text(doc, "challenge/battlepal/status"));
+		Assert.Equal("1", Play.Text(doc, "challenge/battlepal/gid"));
+		Assert.Equal("Ana", Play.Text(doc, "challenge/battlepal/cname"));
+		Assert.Equal("10", Play.Text(doc, "challenge/battlepal/points"));
+		Assert.Equal("1", Play.Text(doc, "challenge/entry/character/challenger"));
 		Program.Run("frames 5");
 		Assert.Equal(321, PlayerPrefs.GetInt("battlepal_reset_unity"));
 		System.IO.File.Copy(Play.Shared, Program.Device + "sent.xml", true);
@@ -166,11 +157,11 @@ public class KungFuTests
 		Assert.Equal(clips, Between(lines, "KungFuKraj"));
 		Assert.Contains(Engine.Gui, c => c.name == banner);
 		Assert.Contains(Engine.Gui, c => c.name == "Boris\nas RED SONJA");
-		XmlDocument doc = Shared();
-		Assert.Equal("2", Text(doc, "challenge/battlepal/status"));
-		Assert.Equal(winner, Text(doc, "challenge/battlepal/winner"));
-		Assert.Equal("1", Text(doc, "challenge/entry/character/challenger"));
-		Assert.Equal("3", Text(doc, "challenge/entry/character/opponent"));
+		XmlDocument doc = Play.Written();
+		Assert.Equal("2", Play.Text(doc, "challenge/battlepal/status"));
+		Assert.Equal(winner, Play.Text(doc, "challenge/battlepal/winner"));
+		Assert.Equal("1", Play.Text(doc, "challenge/entry/character/challenger"));
+		Assert.Equal("3", Play.Text(doc, "challenge/entry/character/opponent"));
 		Program.Run("frames 113");
 		Assert.Equal("KungFuKraj", Application.loadedLevelName);
 		Program.Run("frames 1");
@@ -185,11 +176,11 @@ public class KungFuTests
 	{
 		var lines = Play.Run(File("2", "<challenger>2</challenger><opponent>4</opponent>", "1234514325", "5432121345"), "frames 80");
 		Assert.Equal("KungFuGame", Play.Levels(lines).Last());
-		XmlDocument doc = Shared();
-		Assert.Equal("4", Text(doc, "challenge/battlepal/status"));
-		Assert.Equal("4", Text(doc, "challenge/entry/character/opponent"));
-		Assert.Equal("5", Text(doc, "challenge/entry/round[1]/opponent/value1"));
-		Assert.Equal("5", Text(doc, "challenge/entry/round[5]/challenger/value2"));
+		XmlDocument doc = Play.Written();
+		Assert.Equal("4", Play.Text(doc, "challenge/battlepal/status"));
+		Assert.Equal("4", Play.Text(doc, "challenge/entry/character/opponent"));
+		Assert.Equal("5", Play.Text(doc, "challenge/entry/round[1]/opponent/value1"));
+		Assert.Equal("5", Play.Text(doc, "challenge/entry/round[5]/challenger/value2"));
 		string written = System.IO.File.ReadAllText(Play.Shared);
 		lines = Play.Run("host " + Play.Shared, "frames 80");
 		Assert.Equal("KungFuGame", Play.Levels(lines).Last());

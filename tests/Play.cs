@@ -51,5 +51,15 @@ public static class Play
 		return "host " + path;
 	}
 
+	/// <summary>The shared file as the game left it.</summary>
+	public static System.Xml.XmlDocument Written()
+	{
+		var doc = new System.Xml.XmlDocument();
+		doc.Load(Shared);
+		return doc;
+	}
+
+	public static string Text(System.Xml.XmlDocument doc, string path) { return doc.SelectSingleNode(path).InnerText; }
+
 	public static string[] Levels(IEnumerable<string> lines) { return lines.Where(l => l.StartsWith("level ")).Select(l => l.Substring(6)).ToArray(); }
 }

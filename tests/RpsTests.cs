@@ -15,19 +15,10 @@ public class RpsTests
 		return Play.File("<gid>2</gid><status>" + status + "</status>", entry);
 	}
 
-	static XmlDocument Shared()
-	{
-		var doc = new XmlDocument();
-		doc.Load(Play.Shared);
-		return doc;
-	}
-
 	static string Moves(XmlDocument doc, string side)
 	{
 		return string.Concat(doc.SelectNodes("challenge/entry/round/" + side).Cast<XmlNode>().Select(n => n["value1"].InnerText));
 	}
-
-	static string Text(XmlDocument doc, string path) { return doc.SelectSingleNode(path).InnerText; }
 
 	/// <summary>Taps one move in each row of the series screen: 1 scissor, 2 paper, 3 rock.</summary>
 	static string[] Series(string moves)
@@ -73,8 +64,8 @@ public class RpsTests
 	public void SentSeriesIsWrittenForTheOpponentAndTheHubIsTold()
 	{
 		var lines = Play.Run(new[] { File("-1"), "frames 110" }.Concat(Series("132")).Concat(new[] { "press battle", "frames 29" }).ToArray());
-		XmlDocument doc = Shared();
-		Assert.Equal("1", Text(doc, "challenge/battlepal/status"));
+		XmlDocument doc = Play.Written();
+		Assert.Equal("1", Play.Text(doc, "challenge/battlepal/status"));
 		Assert.Equal("132", Moves(doc, "challenger"));
 		Assert.Equal("", Moves(doc, "opponent"));
 		Assert.Equal("RPSChallengeSent", Application.loadedLevelName);
@@ -93,11 +84,11 @@ public class RpsTests
 	{
 		var lines = Play.Run(new[] { File("1", "123"), "frames 110" }.Concat(Series("321")).Concat(new[] { "press battle", "frames 3" }).ToArray());
 		Assert.Equal(new[] { "RPSmainMenu", "RPSSelect", "RPSChallengeAccept", "RPSGame" }, Play.Levels(lines));
-		XmlDocument doc = Shared();
-		Assert.Equal("2", Text(doc, "challenge/battlepal/status"));
+		XmlDocument doc = Play.Written();
+		Assert.Equal("2", Play.Text(doc, "challenge/battlepal/status"));
 		Assert.Equal("123", Moves(doc, "challenger"));
 		Assert.Equal("321", Moves(doc, "opponent"));
-		Assert.Equal("Ana", Text(doc, "challenge/battlepal/cname"));
+		Assert.Equal("Ana", Play.Text(doc, "challenge/battlepal/cname"));
 		Assert.Contains("asset RvsSAnimSprite", lines);
 	}
 
@@ -111,9 +102,9 @@ public class RpsTests
 	{
 		var lines = Play.Run(File("2", challenger, opponent), "frames 108");
 		Assert.Equal(new[] { "RPSmainMenu", "RPSChallenger", "RPSGame" }, Play.Levels(lines));
-		XmlDocument doc = Shared();
-		Assert.Equal("4", Text(doc, "challenge/battlepal/status"));
-		Assert.Equal(winner, Text(doc, "challenge/battlepal/winner"));
+		XmlDocument doc = Play.Written();
+		Assert.Equal("4", Play.Text(doc, "challenge/battlepal/status"));
+		Assert.Equal(winner, Play.Text(doc, "challenge/battlepal/winner"));
 		Assert.Equal(challenger, Moves(doc, "challenger"));
 		Assert.Equal(opponent, Moves(doc, "opponent"));
 	}
@@ -163,8 +154,8 @@ public class RpsTests
 	public void OtherFileStepsWriteAndReadTheirFiles()
 	{
 		Play.Run(File("2", "123", "312"), "frames 3", "load RPSXmlWriteEnd", "frames 2");
-		XmlDocument doc = Shared();
-		Assert.Equal("4", Text(doc, "challenge/battlepal/status"));
+		XmlDocument doc = Play.Written();
+		Assert.Equal("4", Play.Text(doc, "challenge/battlepal/status"));
 		Assert.Equal("312", Moves(doc, "challenger"));
 		Assert.Equal("123", Moves(doc, "opponent"));
 		Assert.Equal("RPSGame", Application.loadedLevelName);
@@ -177,7 +168,7 @@ public class RpsTests
 		Assert.False(Directory.Exists(data));
 		doc = new XmlDocument();
 		doc.Load(Program.Device + "gamexmldata2.xml");
-		Assert.Equal("-1", Text(doc, "challenge/battlepal/status"));
+		Assert.Equal("-1", Play.Text(doc, "challenge/battlepal/status"));
 
 		Directory.CreateDirectory(data);
 		System.IO.File.WriteAllText(Path.Combine(data, "gamexmldata1.xml"), "<games><old/></games>");

@@ -19,7 +19,6 @@ namespace UnityEngine
 		public static implicit operator bool(Object o) { return !IsNull(o); }
 		public override bool Equals(object o) { return o is Object u ? this == u : o == null && IsNull(this); }
 		public override int GetHashCode() { return base.GetHashCode(); }
-		public override string ToString() { return name; }
 
 		public static void Destroy(Object o) { if (!IsNull(o)) Engine.pendingDestroys.Add(o); }
 		public static void DontDestroyOnLoad(Object o) { Engine.ObjectOf(o).keep = true; }
@@ -77,8 +76,6 @@ namespace UnityEngine
 			Engine.Call(c, "Awake");
 			return c;
 		}
-
-		public Component AddComponent(Type t) { return Add((Component)Activator.CreateInstance(t)); }
 
 		public bool active { get { return activeSelf; } set { activeSelf = value; } }
 

@@ -16,7 +16,7 @@ namespace pumpkin.swf
 	public class MovieClipPlayer
 	{
 		public int currentFrame = 1;
-		public int totalFrames = 10;
+		const int totalFrames = 10;
 		public bool isPlaying;
 
 		public void play() { isPlaying = true; }
