@@ -11,6 +11,7 @@ namespace UnityEngine
 {
 	public static class Engine
 	{
+		/// <summary>Live objects only: Remove takes a destroyed object out, and a destroyed component out of its object.</summary>
 		internal static readonly List<GameObject> scene = new List<GameObject>();
 		internal static readonly List<Object> pendingDestroys = new List<Object>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
@@ -24,7 +25,7 @@ namespace UnityEngine
 		/// <summary>The repaint pass's GUI calls of the last frame: the screen.</summary>
 		public static List<GuiCall> Gui = new List<GuiCall>();
 
-		public static IEnumerable<GameObject> Objects { get { return scene.Where(g => !g.destroyed); } }
+		public static IEnumerable<GameObject> Objects { get { return scene; } }
 
 		/// <summary>A fresh device: empty scene, prefs and input, the given landscape size.</summary>
 		public static void Reset(int width, int height)
@@ -52,10 +53,10 @@ namespace UnityEngine
 
 		static IEnumerable<MonoBehaviour> Live()
 		{
-			return scene.ToArray().Where(g => g.activeSelf && !g.destroyed).SelectMany(g => g.components.ToArray()).OfType<MonoBehaviour>();
+			return scene.ToArray().Where(g => g.activeSelf).SelectMany(g => g.components.ToArray()).OfType<MonoBehaviour>();
 		}
 
-		static bool Runs(MonoBehaviour b) { return b.enabled && !b.destroyed && b.gameObject.activeSelf && !b.gameObject.destroyed; }
+		static bool Runs(MonoBehaviour b) { return b.enabled && b.gameObject.activeSelf; }
 
 		internal static void Step(Coroutine co)
 		{
@@ -75,7 +76,7 @@ namespace UnityEngine
 				if (b.started && Runs(b)) Call(b, "Update");
 			foreach (Coroutine co in coroutines.ToArray())
 			{
-				if (co.owner.destroyed || co.owner.gameObject.destroyed) coroutines.Remove(co);
+				if (co.owner.destroyed) coroutines.Remove(co);
 				else if (co.resumeFrame <= frame) Step(co);
 			}
 			Vector3? click = Input.GetMouseButtonUp(0) ? Input.mousePosition : (Vector3?)null;

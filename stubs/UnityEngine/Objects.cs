@@ -81,12 +81,12 @@ namespace UnityEngine
 
 		public static GameObject Find(string name)
 		{
-			return name == null ? null : Engine.scene.FirstOrDefault(g => g.activeSelf && !g.destroyed && g.name == name);
+			return name == null ? null : Engine.scene.FirstOrDefault(g => g.activeSelf && g.name == name);
 		}
 
-		public Component GetComponent(Type t) { return components.FirstOrDefault(c => !c.destroyed && t.IsInstanceOfType(c)); }
+		public Component GetComponent(Type t) { return components.FirstOrDefault(t.IsInstanceOfType); }
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
-		public Component GetComponent(string type) { return components.FirstOrDefault(c => !c.destroyed && c.GetType().Name == type); }
+		public Component GetComponent(string type) { return components.FirstOrDefault(c => c.GetType().Name == type); }
 
 		public Transform transform { get { return GetComponent<Transform>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
