@@ -162,12 +162,17 @@ public class RpsTests
 
 		string data = Path.Combine(Application.dataPath, "Data");
 		if (Directory.Exists(data)) Directory.Delete(data, true);
+		string placeholder = Program.Device + "gamexmldata2.xml";
+		Play.Run(File("1", "123"), "frames 3");
 		RPSSelectScr.status = "";
-		Play.Run(File("1", "123"), "load RPSXML", "frames 2");
+		System.IO.File.Delete(placeholder);
+		Program.Run("load RPSXML");
+		Program.Run("frames 2");
+		Assert.Equal("RPSXML", Application.loadedLevelName);
 		Assert.Equal("1", RPSSelectScr.status);
 		Assert.False(Directory.Exists(data));
 		doc = new XmlDocument();
-		doc.Load(Program.Device + "gamexmldata2.xml");
+		doc.Load(placeholder);
 		Assert.Equal("-1", Play.Text(doc, "challenge/battlepal/status"));
 
 		Directory.CreateDirectory(data);
