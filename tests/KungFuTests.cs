@@ -95,6 +95,7 @@ public class KungFuTests
 	{
 		var lines = Play.Run(new[] { File("-1"), "frames 90" }.Concat(Choose(Attacks)).Concat(Choose(Blocks.Reverse().ToArray())).Concat(new[] { "frames 10" }).ToArray());
 		Assert.Equal("battlepalMain", Play.Levels(lines).Last());
+		Assert.Equal(0, Play.Handles(Play.Shared));
 		XmlDocument doc = Play.Written();
 		Assert.Equal("1", Play.Text(doc, "challenge/battlepal/status"));
 		Assert.Equal("1", Play.Text(doc, "challenge/battlepal/gid"));
@@ -166,6 +167,7 @@ public class KungFuTests
 		Assert.Equal("KungFuKraj", Application.loadedLevelName);
 		Program.Run("frames 1");
 		Assert.Equal("battlepalMain", Application.loadedLevelName);
+		Assert.Equal(0, Play.Handles(Play.Shared));
 		Assert.True(NativeMethod.finished);
 		Assert.Equal(0, KungFuPlayAnim.pobediOponent + KungFuPlayOpponent.pobediplayer);
 		Assert.Equal("", KungFuSplash.status + KungFuSelect.chooseCharacter + KungFuChooseAttacks.PlayerAttacks[0]);
@@ -176,6 +178,7 @@ public class KungFuTests
 	{
 		var lines = Play.Run(File("2", "<challenger>2</challenger><opponent>4</opponent>", "1234514325", "5432121345"), "frames 80");
 		Assert.Equal("KungFuGame", Play.Levels(lines).Last());
+		Assert.Equal(0, Play.Handles(Play.Shared));
 		XmlDocument doc = Play.Written();
 		Assert.Equal("4", Play.Text(doc, "challenge/battlepal/status"));
 		Assert.Equal("4", Play.Text(doc, "challenge/entry/character/opponent"));
@@ -200,13 +203,18 @@ public class KungFuTests
 		Assert.Contains("asset JumpAnim1", lines);
 		GameObject jump = GameObject.Find("JumpAnim1(Clone)");
 		Assert.NotNull(jump.GetComponent<MovieClipBehaviour>());
-		Program.Run("frames 100");
-		Assert.Null(jump.GetComponent<MovieClipBehaviour>());
+		Program.Run("frames 98");
+		Assert.Equal("KungFuGame", Application.loadedLevelName);
+		Assert.False(jump);
+		Program.Run("frames 2");
 		Assert.Equal("KungFuGame2", Application.loadedLevelName);
 		Assert.True(music);
+		Assert.Single(Engine.Objects, g => g.name == "Kung Fu In Game Play");
 		Assert.Contains("asset oC4SopkaAnim", lines);
 		Program.Run("load battlepalMain");
 		Program.Run("frames 2");
 		Assert.False(music);
+		Play.Run("load KungFuSplash", "frames 2", "load KungFuSplash", "frames 2");
+		Assert.Single(Engine.Objects, g => g.name == "Kung Fu Menu");
 	}
 }

@@ -59,6 +59,9 @@ public static class Play
 		return doc;
 	}
 
+	/// <summary>How many handles this process holds open on the file (Linux lists them in /proc/self/fd).</summary>
+	public static int Handles(string path) { return new DirectoryInfo("/proc/self/fd").GetFileSystemInfos().Count(fd => fd.LinkTarget == path); }
+
 	public static string Text(System.Xml.XmlDocument doc, string path) { return doc.SelectSingleNode(path).InnerText; }
 
 	public static string[] Levels(IEnumerable<string> lines) { return lines.Where(l => l.StartsWith("level ")).Select(l => l.Substring(6)).ToArray(); }

@@ -72,6 +72,7 @@ public class RpsTests
 		Program.Run("frames 2");
 		Assert.True(NativeMethod.finished);
 		Assert.Equal("battlepalMain", Application.loadedLevelName);
+		Assert.Equal(0, Play.Handles(Play.Shared));
 		string copy = Path.Combine(Path.GetTempPath(), "sent.xml");
 		System.IO.File.Copy(Play.Shared, copy, true);
 		Play.Run("host " + copy, "frames 3");
@@ -84,6 +85,7 @@ public class RpsTests
 	{
 		var lines = Play.Run(new[] { File("1", "123"), "frames 110" }.Concat(Series("321")).Concat(new[] { "press battle", "frames 3" }).ToArray());
 		Assert.Equal(new[] { "RPSmainMenu", "RPSSelect", "RPSChallengeAccept", "RPSGame" }, Play.Levels(lines));
+		Assert.Equal(0, Play.Handles(Play.Shared));
 		XmlDocument doc = Play.Written();
 		Assert.Equal("2", Play.Text(doc, "challenge/battlepal/status"));
 		Assert.Equal("123", Moves(doc, "challenger"));
@@ -102,6 +104,7 @@ public class RpsTests
 	{
 		var lines = Play.Run(File("2", challenger, opponent), "frames 108");
 		Assert.Equal(new[] { "RPSmainMenu", "RPSChallenger", "RPSGame" }, Play.Levels(lines));
+		Assert.Equal(0, Play.Handles(Play.Shared));
 		XmlDocument doc = Play.Written();
 		Assert.Equal("4", Play.Text(doc, "challenge/battlepal/status"));
 		Assert.Equal(winner, Play.Text(doc, "challenge/battlepal/winner"));
@@ -159,6 +162,7 @@ public class RpsTests
 		Assert.Equal("312", Moves(doc, "challenger"));
 		Assert.Equal("123", Moves(doc, "opponent"));
 		Assert.Equal("RPSGame", Application.loadedLevelName);
+		Assert.Equal(0, Play.Handles(Play.Shared));
 
 		string data = Path.Combine(Application.dataPath, "Data");
 		if (Directory.Exists(data)) Directory.Delete(data, true);
@@ -180,6 +184,7 @@ public class RpsTests
 		RPSSelectScr.playerMoves = new[] { "3", "2", "1" };
 		Program.Run("load RPSXML");
 		Program.Run("frames 2");
+		Assert.Equal(1, Play.Handles(placeholder));
 		doc.Load(Path.Combine(data, "gamexmldata1.xml"));
 		Assert.Null(doc.SelectSingleNode("games/old"));
 		Assert.Equal("321", string.Concat(doc.SelectNodes("games/entry/round/opponent/attack").Cast<XmlNode>().Select(n => n.InnerText)));

@@ -101,7 +101,8 @@ public class SeaShipTests
 		Assert.Equal("652.8,320 68x68", Inset("Selectot3"));
 		Program.Run("tap 700 560");
 		Assert.Equal("558,558 68x68", Inset("Selectot3"));
-		Program.Run(Cell(3, 3));
+		Program.Run("tap 700 300");
+		Assert.Equal("558,286 68x68", Inset("Selectot4"));
 		Assert.DoesNotContain(Engine.Gui, c => c.name == "fire");
 		Program.Run(Cell(4, 4));
 		Assert.Contains(Engine.Gui, c => c.name == "fire");
@@ -114,7 +115,7 @@ public class SeaShipTests
 		Program.Run("frames 2");
 		Program.Run("press fire");
 		Assert.Equal("SeaShipCanonFire", Application.loadedLevelName);
-		Assert.Equal(new[] { 14, 82, 558, 218, 150 }, SeaShipFiksirajPukalo.PukPozicijaX.Select(x => (int)x));
+		Assert.Equal(new[] { 14, 82, 558, 558, 150 }, SeaShipFiksirajPukalo.PukPozicijaX.Select(x => (int)x));
 	}
 
 	[Theory]

@@ -9,9 +9,10 @@ return instance;
 }
 }
 	void Awake () {
-	// A later duplicate returns without registering itself, so the first instance stays in
-	// Instance.
+	// A later duplicate destroys its object and returns without registering itself, so the first
+	// instance stays in Instance and alone in the scene.
 	if (instance != null && instance != this) {
+	Destroy(this.gameObject);
 	return;
 	}
 	instance = this;

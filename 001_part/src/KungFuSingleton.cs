@@ -12,10 +12,11 @@ public class KungFuSingleton : MonoBehaviour {
     // Awake is called when the script instance is being loaded.  
     void Awake()  
     {  
-        // A later copy returns early without registering or surviving scene loads. Instance is
+        // A later copy destroys its object and returns early without registering. Instance is
         // null until the first Awake.
         if (instance != null && instance != this)  
         {  
+            Destroy(gameObject);
             return;  
         }  
         instance = this;  

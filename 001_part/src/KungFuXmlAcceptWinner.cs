@@ -187,4 +187,9 @@ public class KungFuXmlAcceptWinner : MonoBehaviour {
 		}
 		}
 	}
+
+	void OnDestroy () {
+		// The append stream opened in Update is released with this object.
+		if (logfile != null) logfile.Close();
+	}
 }

@@ -153,4 +153,9 @@ public class KungFuXmlChallengeSent : MonoBehaviour
 
 		Application.LoadLevel("battlepalMain");
 	}
+
+	void OnDestroy () {
+		// The append stream opened in Start is released with this object.
+		if (logfile != null) logfile.Close();
+	}
 }

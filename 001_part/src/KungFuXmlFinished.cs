@@ -155,4 +155,9 @@ public class KungFuXmlFinished : MonoBehaviour
 
 		
 	}
+
+	void OnDestroy () {
+		// The append stream opened in Start is released with this object.
+		if (logfile != null) logfile.Close();
+	}
 }

@@ -33,7 +33,7 @@ public int broj;
 		if(broj == 200)
 		{
 
-			Destroy(nova1);
+			Destroy(nova);
 		}
 	}
 	

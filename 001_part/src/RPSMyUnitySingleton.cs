@@ -8,9 +8,11 @@ public class RPSMyUnitySingleton : MonoBehaviour {
 	void Awake () 
 	{
 		
-		// A later copy returns early, so only the first instance is kept across loads.
+		// A later copy destroys its object and returns early, so only the first instance is kept
+		// across loads.
 		if (instance != null && instance!= this)
 		{
+			Destroy(gameObject);
 			return;
 		}
 		else

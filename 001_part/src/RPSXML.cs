@@ -71,4 +71,9 @@ public class RPSXML : MonoBehaviour {
 		fragmentSettings.OmitXmlDeclaration = false;
 
 	}
+
+	void OnDestroy () {
+		// The append stream opened in Start is released with this object.
+		if (logfile != null) logfile.Close();
+	}
 }

@@ -93,4 +93,9 @@ public class RPSXmlChallengeAccept : MonoBehaviour {
 		fragmentSettings.OmitXmlDeclaration = false;
 
 	}
+
+	void OnDestroy () {
+		// The append stream opened in Start is released with this object.
+		if (logfile != null) logfile.Close();
+	}
 }

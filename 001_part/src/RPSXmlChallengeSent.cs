@@ -79,4 +79,9 @@ public class RPSXmlChallengeSent : MonoBehaviour {
 		fragmentSettings.OmitXmlDeclaration = false;
 
 	}
+
+	void OnDestroy () {
+		// The append stream opened in Start is released with this object.
+		if (logfile != null) logfile.Close();
+	}
 }

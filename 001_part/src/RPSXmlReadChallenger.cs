@@ -255,4 +255,8 @@ public class RPSXmlReadChallenger : MonoBehaviour {
 		
 	}
 
+	void OnDestroy () {
+		// The append stream opened in Zapisi is released with this object.
+		if (logfile != null) logfile.Close();
+	}
 }

@@ -104,8 +104,7 @@ public class RPSXmlWriteEnd : MonoBehaviour {
 		    // before the FileStream below opens the same path.
 		    writer.Close();   
 		}
-		// Opened with FileShare.Read and never closed in this class, so the handle stays held
-		// after the level change.
+		// Opened with FileShare.Read and held until OnDestroy closes it at the level change.
 		logfile = new System.IO.FileStream(logFilePath, System.IO.FileMode.Append, System.IO.FileAccess.Write, System.IO.FileShare.Read);
     	
     	fragmentSettings = new XmlWriterSettings();
@@ -119,4 +118,8 @@ public class RPSXmlWriteEnd : MonoBehaviour {
 
 	}
 
+	void OnDestroy () {
+		// The append stream opened in Start is released with this object.
+		if (logfile != null) logfile.Close();
+	}
 }

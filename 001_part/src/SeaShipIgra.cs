@@ -59,6 +59,21 @@ public class SeaShipIgra : MonoBehaviour {
 		}
 	}
 	void Namesti(){
+			// Positions past the last column or row are clamped to cell 8 first, so the loop snaps both.
+			if(GameObject.Find("Selectot"+brojac).guiTexture.pixelInset.x >= ofset+(8*kockaXY)){
+					Rect selectot=GameObject.Find("Selectot"+brojac).guiTexture.pixelInset;
+						
+							selectot.x = ofset+(8*kockaXY);
+							
+							GameObject.Find("Selectot"+brojac).guiTexture.pixelInset = selectot;
+			}
+			if(GameObject.Find("Selectot"+brojac).guiTexture.pixelInset.y >= ofset+(8*kockaXY)){
+					Rect selectot=GameObject.Find("Selectot"+brojac).guiTexture.pixelInset;
+						
+							selectot.y = ofset+(8*kockaXY);
+							
+							GameObject.Find("Selectot"+brojac).guiTexture.pixelInset = selectot;
+			}
 			j = 0;
 			while(j<9){			
 					for(int k = 0; k<9; k++){
@@ -76,21 +91,6 @@ public class SeaShipIgra : MonoBehaviour {
 			}
 			j++;
 		}
-			// Positions past the last column or row are clamped to cell 8.
-			if(GameObject.Find("Selectot"+brojac).guiTexture.pixelInset.x >= ofset+(8*kockaXY)){
-					Rect selectot=GameObject.Find("Selectot"+brojac).guiTexture.pixelInset;
-						
-							selectot.x = ofset+(8*kockaXY);
-							
-							GameObject.Find("Selectot"+brojac).guiTexture.pixelInset = selectot;
-			}
-			if(GameObject.Find("Selectot"+brojac).guiTexture.pixelInset.y >= ofset+(8*kockaXY)){
-					Rect selectot=GameObject.Find("Selectot"+brojac).guiTexture.pixelInset;
-						
-							selectot.y = ofset+(8*kockaXY);
-							
-							GameObject.Find("Selectot"+brojac).guiTexture.pixelInset = selectot;
-			}
 	}
 	
 	void OnGUI(){
@@ -118,9 +118,9 @@ void IstoMesto(){
 				cb.x = -100;
 				cb.y = 7;
 				GameObject.Find("Selectot"+brojac).guiTexture.pixelInset  = cb;
-				// Steps back two because the release handler adds one on the next touch-free
-				// frame, leaving brojac one less so this marker is placed again.
-				brojac = brojac - 2;
+				// Steps back one because the release handler adds one on the next touch-free
+				// frame, leaving brojac on this marker so it is placed again.
+				brojac = brojac - 1;
 			}
 			w++;
 		}
@@ -150,6 +150,9 @@ mesto = true;
 			
 			if(t.phase == TouchPhase.Canceled || t.phase == TouchPhase.Ended){
 					Namesti();
+					// A marker on a blocked cell stays the one to place, so the next touch moves it.
+					mrezaPukalce();
+					if(otkluc[brojac-1] == false) brojac = brojac - 1;
 					IstoMesto();
 					}
 				}

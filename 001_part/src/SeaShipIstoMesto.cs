@@ -19,8 +19,8 @@ public int w;
 					cb.x = -100;
 					cb.y = 7;
 					GameObject.Find("Selectot"+n).guiTexture.pixelInset  = cb;
-					// Same minus-two step as in SeaShipIgra, relying on its release increment.
-					SeaShipIgra.brojac = SeaShipIgra.brojac - 2;
+					// Same one-step back as in SeaShipIgra, relying on its release increment.
+					SeaShipIgra.brojac = SeaShipIgra.brojac - 1;
 				}
 				n++;}
 			w++;}

@@ -9,13 +9,14 @@ private static Singleton instance = null;
 	}
 	
 	/// <summary>
-	/// The first instance becomes Instance and survives scene loads. A later copy returns early and
-	/// leaves Instance unchanged.
+	/// The first instance becomes Instance and survives scene loads. A later copy destroys its object,
+	/// returns early and leaves Instance unchanged.
 	/// </summary>
 	void Awake() 
 	{
 		if (instance != null && instance != this) 
 		{
+			Destroy(this.gameObject);
 			return;
 		} 
 		instance = this;

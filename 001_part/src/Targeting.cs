@@ -118,12 +118,24 @@ public class Targeting : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Snaps the marker being placed to the nearest cell. A cell's catch window spans half a cell
-	/// on either side of its corner, so a drop outside the grid does not snap. The clamps after the
-	/// loop then pull anything past the last column or row back onto index 8.
+	/// Snaps the marker being placed to the nearest cell. As in Namesti1 the clamp runs first, so a
+	/// marker dropped past the last column or row is pulled onto index 8 and then matched by the
+	/// loop. A cell's catch window spans half a cell on either side of its corner.
 	/// </summary>
 	void Namesti ()
 	{
+		if(GameObject.Find ("Selectot" + brojac).guiTexture.pixelInset.x >= ofset + 8.0f * kockaXY)
+		{
+			Rect objektRect = GameObject.Find ("Selectot" + brojac).guiTexture.pixelInset;
+			objektRect.x = ofset + 8 * kockaXY;
+			GameObject.Find ("Selectot" + brojac).guiTexture.pixelInset = objektRect;
+		}
+		if(GameObject.Find ("Selectot" + brojac).guiTexture.pixelInset.y >= ofset + 8.0f * kockaXY)
+		{
+			Rect objektRect = GameObject.Find ("Selectot" + brojac).guiTexture.pixelInset;
+			objektRect.y = ofset + 8 * kockaXY;
+			GameObject.Find ("Selectot" + brojac).guiTexture.pixelInset = objektRect;
+		}
 		for(j = 0; j < 9; j++)
 		{
 			for(int y = 0; y < 9; y++)
@@ -146,21 +158,9 @@ public class Targeting : MonoBehaviour {
 				}
 			}
 		}
-		if(GameObject.Find ("Selectot" + brojac).guiTexture.pixelInset.x >= ofset + 8.0f * kockaXY)
-		{
-			Rect objektRect = GameObject.Find ("Selectot" + brojac).guiTexture.pixelInset;
-			objektRect.x = ofset + 8 * kockaXY;
-			GameObject.Find ("Selectot" + brojac).guiTexture.pixelInset = objektRect;
-		}
-		if(GameObject.Find ("Selectot" + brojac).guiTexture.pixelInset.y >= ofset + 8.0f * kockaXY)
-		{
-			Rect objektRect = GameObject.Find ("Selectot" + brojac).guiTexture.pixelInset;
-			objektRect.y = ofset + 8 * kockaXY;
-			GameObject.Find ("Selectot" + brojac).guiTexture.pixelInset = objektRect;
-		}
 	}
 	/// <summary>
-	/// Same snapping as Namesti, but for the dragged marker brTarget. Here the clamp runs first, so
+	/// Same snapping as Namesti, but for the dragged marker brTarget. The clamp runs first here too, so
 	/// a marker dropped past the edge is pulled onto the last column or row and then matched by the
 	/// loop.
 	/// </summary>

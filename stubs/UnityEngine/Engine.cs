@@ -109,16 +109,19 @@ namespace UnityEngine
 			GUI.click = null;
 		}
 
+		/// <summary>A script's OnDestroy runs before its object or itself is gone, as in Unity.</summary>
 		static void Remove(Object o)
 		{
 			if (o is GameObject g)
 			{
+				foreach (Component c in g.components.ToArray()) Call(c, "OnDestroy");
 				g.destroyed = true;
 				scene.Remove(g);
 				foreach (Component c in g.components) c.destroyed = true;
 			}
 			else if (o is Component c)
 			{
+				Call(c, "OnDestroy");
 				c.destroyed = true;
 				c.gameObject.components.Remove(c);
 			}
