@@ -68,6 +68,11 @@ public class SeaShipTests
 		Program.Run("drag 300 300 700 100");
 		Assert.Equal("558,14 68x204", Inset("Brodoj0003"));
 		Assert.True(GameObject.Find("BtnOK").guiTexture.enabled);
+		Program.Run("frames 10");
+		Program.Run("drag 456 558 388 354");
+		Assert.Equal("354,286 68x136", Inset("Brodoj0001"));
+		Assert.True(GameObject.Find("BtnOK").guiTexture.enabled);
+		Program.Run("frames 10");
 		Assert.Equal(0, GameObject.Find("Brodoj0003").transform.position.x);
 		Program.Run("touch Brodoj0003");
 		Assert.Equal(10, GameObject.Find("Brodoj0003").transform.position.x);
@@ -81,6 +86,9 @@ public class SeaShipTests
 		Assert.Equal(Grid(SeaShipUkluciOK.mrezaPlayerBrodovi), SeaShipUkluciOK.ShipsString);
 		Assert.Equal(new[] { 2, 3, 3, 4, 5 }, Enumerable.Range(1, 5).Select(n => SeaShipUkluciOK.ShipsString.Count(c => c == '0' + n)));
 		Assert.Equal("1", SeaShipUkluciOK.ShipsString.Substring(1 + 9 * 5, 1));
+		Play.Run(File("-1", "1", "1"), "frames 110", "drag 456 558 524 300");
+		Assert.Equal("490,218 68x136", Inset("Brodoj0001"));
+		Assert.Equal(new[] { 0f, 0f }, new[] { GameObject.Find("Brodoj0001").transform.position.x, GameObject.Find("Brodoj0004").transform.position.x });
 	}
 
 	[Fact]

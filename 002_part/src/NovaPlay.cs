@@ -43,6 +43,9 @@ public class NovaPlay : MonoBehaviour
 
 	public void Start()
 	{
+		// A new scene's joysticks are collected afresh; the list of a scene left earlier holds only
+		// destroyed ones.
+		enumeratedJoysticks = false;
 
 		// Grid size scales with screen height. At 640 px, ofset ≈ 14 and kockaXY ≈ 68, so nine
 		// cells span 14 to 626, leaving equal margins.

@@ -91,9 +91,8 @@ public class SeaShipGoleminaBrodovi : UnityEngine.MonoBehaviour
         }
         if (UnityEngine.GameObject.Find("Brodoj0002svrten"))
         {
-            // This divisor gives about 3.5 cells, not 3: at a height of 640 it is about 236 px
-            // against 204 px for the upright form. Keep this in mind when lining the two forms up.
-            float y = UnityEngine.Screen.height / 2.717f;
+            // Three cells long, the same 204 px at a height of 640 as the upright form.
+            float y = UnityEngine.Screen.height / 3.13725f;
             UnityEngine.Rect z = UnityEngine.GameObject.Find("Brodoj0002svrten").guiTexture.pixelInset;
             z.width = y;
             UnityEngine.GameObject.Find("Brodoj0002svrten").guiTexture.pixelInset = z;

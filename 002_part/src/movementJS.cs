@@ -64,6 +64,10 @@ public class movementJS : MonoBehaviour {
 	// Initialize values
 	public void Start(){
 
+		// A new scene's ships are collected afresh; the list of a scene left earlier holds only
+		// destroyed ones.
+		enumeratedJoysticks = false;
+
 		// Board geometry scales with screen height. For example, at a height of 640, ofset is
 		// about 14 pixels and each cell is about 68 pixels, so the nine cells span about 612
 		// pixels.
