@@ -66,7 +66,7 @@ public class KungFuChooseAttacks : MonoBehaviour {
 		
 		Vector3 v3 = transform.localScale;
 		// Sets the x scale to the screen aspect ratio, for example 1920/1080 = 1.78.
-		v3.x = Screen.width * 1.0f / Screen.height * 1.0f;
+		v3.x = (float)Screen.width / Screen.height;
 		transform.localScale = v3;
 	}
 	

@@ -64,7 +64,7 @@ public class KungFuChooseDefenses : MonoBehaviour {
 		
 		Vector3 v3 = transform.localScale;
 		// The x scale becomes the aspect ratio, for example 1920/1080 = 1.78.
-		v3.x = Screen.width * 1.0f / Screen.height * 1.0f;
+		v3.x = (float)Screen.width / Screen.height;
 		transform.localScale = v3;
 	}
 	

@@ -228,7 +228,7 @@ void Start () {
 		isklucidraw=true;
 	Vector3 Scale=GameObject.Find("pozadina").transform.localScale;
      // Stretches the background to the screen aspect ratio, for example 960x640 gives x = 1.5.
-     Scale.x = (float)Screen.width * 1f / (float )Screen.height*1f;
+     Scale.x = (float)Screen.width / Screen.height;
      GameObject.Find("pozadina").transform.localScale = Scale;
 	
 	// Either side being 320 (for example 480x320) selects the "challenged1" and "challenged2"

@@ -61,7 +61,7 @@ public class KungFuPlayAnim : MonoBehaviour {
 		Vector3 scale = GameObject.Find("pozadina").transform.localScale;
 		
 			// Stretch the background's x scale to the aspect ratio, e.g. 480x320 gives 1.5.
-			scale.x = (Screen.width*1.0f)/(Screen.height*1.0f) ;
+			scale.x = (float)Screen.width/Screen.height;
 		
 		
 			GameObject.Find("pozadina").transform.localScale = scale;

@@ -138,7 +138,7 @@ void Start ()
 void LoadStani()
 		{
 		novaOstani= Instantiate(Resources.Load(objektstani));
-		 MovieClipBehaviour moji2 = (MovieClipBehaviour)((GameObject)novaOstani).GetComponent("MovieClipBehaviour") as MovieClipBehaviour;
+		 MovieClipBehaviour moji2 = ((GameObject)novaOstani).GetComponent("MovieClipBehaviour") as MovieClipBehaviour;
       	 // Each clip starts offset by +10 on z and stopped. Update brings one forward with -10 and
       	 // pushes it back with +10 before bringing forward the next.
       	 moji2.transform.Translate( 0F, 0F, 10F );
@@ -148,7 +148,7 @@ void LoadStani()
 			void LoadIdle()
 		{	
 		novaOidle= Instantiate(Resources.Load(objektidle));
-		 MovieClipBehaviour moji2 = (MovieClipBehaviour)((GameObject)novaOidle).GetComponent("MovieClipBehaviour") as MovieClipBehaviour;
+		 MovieClipBehaviour moji2 = ((GameObject)novaOidle).GetComponent("MovieClipBehaviour") as MovieClipBehaviour;
       	 moji2.transform.Translate( 0F, 0F, 10F );
           animacijaidle = moji2;
 	   moji2.movieClip.stop();
@@ -156,7 +156,7 @@ void LoadStani()
     void LoadAnima()
 	{
 		novaO= Instantiate(Resources.Load(objektotnapad));
-		MovieClipBehaviour moji = (MovieClipBehaviour)((GameObject)novaO).GetComponent("MovieClipBehaviour") as MovieClipBehaviour;
+		MovieClipBehaviour moji = ((GameObject)novaO).GetComponent("MovieClipBehaviour") as MovieClipBehaviour;
       	moji.transform.Translate( 0F, 0F, 10F );
         animacija = moji;
 	 moji.movieClip.stop();
@@ -164,7 +164,7 @@ void LoadStani()
 	void LoadOdbrana()
 	{	
 		novaOd= Instantiate(Resources.Load(objektot));
-		 MovieClipBehaviour moji2 = (MovieClipBehaviour)((GameObject)novaOd).GetComponent("MovieClipBehaviour") as MovieClipBehaviour;
+		 MovieClipBehaviour moji2 = ((GameObject)novaOd).GetComponent("MovieClipBehaviour") as MovieClipBehaviour;
       	 moji2.transform.Translate( 0F, 0F, 10F );
           animacijaOd = moji2;
 		moji2.movieClip.stop();

@@ -155,8 +155,8 @@ public class SeaShipMrezaLogika : MonoBehaviour {
 					if (SeaShipVoigrata.raketaX[z]==i+1 && SeaShipVoigrata.raketaY[z]==j+1){
 						// Cell values are compared as text, so any value other than 1..5 counts as
 						// a miss.
-						if (int.Parse(SeaShipVoigrata.opponentPlayerBrodovi[i, j].ToString())==1||int.Parse(SeaShipVoigrata.opponentPlayerBrodovi[i, j].ToString())==2||int.Parse(SeaShipVoigrata.opponentPlayerBrodovi[i, j].ToString())==3||int.Parse(SeaShipVoigrata.opponentPlayerBrodovi[i, j].ToString())==4||int.Parse(SeaShipVoigrata.opponentPlayerBrodovi[i, j].ToString())==5){
-							PuknatBrod(int.Parse(SeaShipVoigrata.opponentPlayerBrodovi[i, j].ToString()));
+						if (int.Parse(SeaShipVoigrata.opponentPlayerBrodovi[i, j])==1||int.Parse(SeaShipVoigrata.opponentPlayerBrodovi[i, j])==2||int.Parse(SeaShipVoigrata.opponentPlayerBrodovi[i, j])==3||int.Parse(SeaShipVoigrata.opponentPlayerBrodovi[i, j])==4||int.Parse(SeaShipVoigrata.opponentPlayerBrodovi[i, j])==5){
+							PuknatBrod(int.Parse(SeaShipVoigrata.opponentPlayerBrodovi[i, j]));
 							mreza[i, j]=2;
 						}
 						else{				

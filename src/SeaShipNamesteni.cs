@@ -101,12 +101,12 @@ public class SeaShipNamesteni : MonoBehaviour {
 	
 	// Linear fits on aspect ratio keep background and menu in place, e.g. at 16:9 BGManu x is
 	// about 0.0.
-	Rezolucija = (-3.11828f*Screen.width*1f/Screen.height*1f)+5.54742f;
+	Rezolucija = (-3.11828f*Screen.width/Screen.height)+5.54742f;
 	Vector3 v = GameObject.Find("BGManu").transform.position; 
 	v.x = Rezolucija;
 	GameObject.Find("BGManu").transform.position = v;
 	
-	Rezolucija1 = (3.0645f*Screen.width*1f/Screen.height*1f)-1.426774f;
+	Rezolucija1 = (3.0645f*Screen.width/Screen.height)-1.426774f;
 	Vector3 l = GameObject.Find("MenuRight").transform.position; 
 	l.x = Rezolucija1;
 	GameObject.Find("MenuRight").transform.position = l;
@@ -239,7 +239,7 @@ public class SeaShipNamesteni : MonoBehaviour {
 					// A missile marks a miss unless its cell holds ship id 1..5 in the player's
 					// grid.
 					if (raketaX[ekspl]==x+1 && raketaY[ekspl]==y+1){
-						if (int.Parse(SeaShipNamesti.mrezaPlayerBrodovi[x, y].ToString())==1||int.Parse(SeaShipNamesti.mrezaPlayerBrodovi[x, y].ToString())==2||int.Parse(SeaShipNamesti.mrezaPlayerBrodovi[x, y].ToString())==3||int.Parse(SeaShipNamesti.mrezaPlayerBrodovi[x, y].ToString())==4||int.Parse(SeaShipNamesti.mrezaPlayerBrodovi[x, y].ToString())==5){
+						if (int.Parse(SeaShipNamesti.mrezaPlayerBrodovi[x, y])==1||int.Parse(SeaShipNamesti.mrezaPlayerBrodovi[x, y])==2||int.Parse(SeaShipNamesti.mrezaPlayerBrodovi[x, y])==3||int.Parse(SeaShipNamesti.mrezaPlayerBrodovi[x, y])==4||int.Parse(SeaShipNamesti.mrezaPlayerBrodovi[x, y])==5){
 							promasi[ekspl]=false;
 						}
 						else{

@@ -127,13 +127,13 @@ public class SeaShipOpponentMrezaLogika : MonoBehaviour {
 				if(SeaShipNamesteni.raketaX[z]==(i+1)&&SeaShipNamesteni.raketaY[z]==(j+1))
 				{
 					// Cell values 1..5 mark a ship; anything else counts as a miss.
-					if(int.Parse(SeaShipNamesti.mrezaPlayerBrodovi[i,j].ToString())==1||
-						int.Parse(SeaShipNamesti.mrezaPlayerBrodovi[i,j].ToString())==2||
-						int.Parse(SeaShipNamesti.mrezaPlayerBrodovi[i,j].ToString())==3||
-						int.Parse(SeaShipNamesti.mrezaPlayerBrodovi[i,j].ToString())==4||
-						int.Parse(SeaShipNamesti.mrezaPlayerBrodovi[i,j].ToString())==5)
+					if(int.Parse(SeaShipNamesti.mrezaPlayerBrodovi[i,j])==1||
+						int.Parse(SeaShipNamesti.mrezaPlayerBrodovi[i,j])==2||
+						int.Parse(SeaShipNamesti.mrezaPlayerBrodovi[i,j])==3||
+						int.Parse(SeaShipNamesti.mrezaPlayerBrodovi[i,j])==4||
+						int.Parse(SeaShipNamesti.mrezaPlayerBrodovi[i,j])==5)
 					{	
-						PuknatBrod(int.Parse(SeaShipNamesti.mrezaPlayerBrodovi[i,j].ToString()));
+						PuknatBrod(int.Parse(SeaShipNamesti.mrezaPlayerBrodovi[i,j]));
 						mreza[i,j]=2;
 					}
 					else

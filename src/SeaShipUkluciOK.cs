@@ -157,13 +157,13 @@ public class SeaShipUkluciOK : MonoBehaviour {
 		
 		// The menu x positions are linear in the aspect ratio. At 960/640 = 1.5, Rezolucija is
 		// about 0.87 and Rezolucija1 is about 3.17.
-		Rezolucija = ((-3.11828f)*Screen.width*1/Screen.height*1+5.54742f);
+		Rezolucija = ((-3.11828f)*Screen.width/Screen.height+5.54742f);
 		Vector3 scale = GameObject.Find("BGManu").transform.position;
 		scale.x = Rezolucija;
 		GameObject.Find("BGManu").transform.position = scale;
 		
 		
-		Rezolucija1 = (3.0645f*Screen.width*1/Screen.height*1-1.426774f);
+		Rezolucija1 = (3.0645f*Screen.width/Screen.height-1.426774f);
 		Vector3 scale1 = GameObject.Find("MenuRight").transform.position;
 		scale1.x = Rezolucija1;
 		GameObject.Find("MenuRight").transform.position = scale1;

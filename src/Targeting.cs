@@ -71,11 +71,11 @@ public class Targeting : MonoBehaviour {
 
 		// Linear in aspect ratio, so the menu background keeps its place on wider screens. For
 		// example, 16:9 gives about -0.0963 here and 4:3 gives about 1.39.
-		Rezolucija = -3.11828f * (float)Screen.width * 1.0f / (float)Screen.height * 1.0f + 5.54742f;
+		Rezolucija = -3.11828f * Screen.width / Screen.height + 5.54742f;
 		Vector3 R1 =GameObject.Find ("BGManu").transform.position;
 		R1.x = Rezolucija;
 		GameObject.Find ("BGManu").transform.position = R1;
-		Rezolucija1 = 3.0645f * (float)Screen.width * 1.0f / (float)Screen.height * 1.0f - 1.426774f;
+		Rezolucija1 = 3.0645f * Screen.width / Screen.height - 1.426774f;
 		Vector3 R2 = GameObject.Find ("MenuRight").transform.position;
 		R2.x=Rezolucija1;
 		GameObject.Find ("MenuRight").transform.position = R2;
