@@ -10,8 +10,7 @@ public class KungFuXmlAccept : MonoBehaviour {
 	string logFilePath;
 	
 	public static string GetiPhoneDocumentsPath() {
-  string path = "/mnt/sdcard/Android/data/";
-  return path;
+  return "/mnt/sdcard/Android/data/";
 }
 	// Use this for initialization
 void Start () {

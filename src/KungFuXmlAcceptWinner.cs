@@ -10,8 +10,7 @@ public class KungFuXmlAcceptWinner : MonoBehaviour {
 	string logFilePath;
 	
 	public static string GetiPhoneDocumentsPath() {
-  string path = "/mnt/sdcard/Android/data/";
-  return path;
+  return "/mnt/sdcard/Android/data/";
 }
 	public int broj;
 	// Use this for initialization

@@ -19,9 +19,7 @@ public class KungFuXmlChallengeSent : MonoBehaviour
 
 	public static string GetiPhoneDocumentsPath()
 	{
-		string myPath = "/mnt/sdcard/Android/data/";
-
-		return myPath;
+		return "/mnt/sdcard/Android/data/";
 
 
 	}

@@ -17,9 +17,7 @@ public class KungFuXmlFinished : MonoBehaviour
 	
 	public static string GetiPhoneDocumentsPath()
 	{
-		string myPath = "/mnt/sdcard/Android/data/";
-		
-		return myPath;
+		return "/mnt/sdcard/Android/data/";
 	}
 	#endregion
 	

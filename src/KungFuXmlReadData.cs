@@ -18,9 +18,7 @@ public class KungFuXmlReadData : MonoBehaviour {
 	}
 	public static string GetiPhoneDocumentsPath()
 	{
-		string myPath = "/mnt/sdcard/Android/data/";
-		
-		return myPath;
+		return "/mnt/sdcard/Android/data/";
 	}
 	public int i;
 	public static string moetoime;

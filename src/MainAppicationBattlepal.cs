@@ -15,9 +15,7 @@ public class MainAppicationBattlepal : MonoBehaviour {
 	}
 	public static string GetiPhoneDocumentsPath()
 	{
-		string myPath = "/mnt/sdcard/Android/data/";
-		
-		return myPath;
+		return "/mnt/sdcard/Android/data/";
 	}
 	public int i;
 

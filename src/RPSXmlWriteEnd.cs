@@ -9,9 +9,7 @@ public class RPSXmlWriteEnd : MonoBehaviour {
     // Return the data folder on the device's SD card
 	public static string GetiPhoneDocumentsPath() 
 	{
-		string path = "/mnt/sdcard/Android/data/";
-
-		return path;
+		return "/mnt/sdcard/Android/data/";
 	}
 
     // Delay on loss

@@ -268,15 +268,12 @@ public class SeaShipRandom : UnityEngine.MonoBehaviour
 
         for (odb = 0; odb < 10; odb++)
         {
-            float pom1 = PiksX[odb];
             // The inset is read again after each write, so the x change is kept when y is set.
-            UnityEngine.Rect pom = UnityEngine.GameObject.Find(ime[odb]).guiTexture.pixelInset; pom.x = pom1;
+            UnityEngine.Rect pom = UnityEngine.GameObject.Find(ime[odb]).guiTexture.pixelInset; pom.x = PiksX[odb];
             UnityEngine.GameObject.Find(ime[odb]).guiTexture.pixelInset = pom;
-            float pom2 = PiksY[odb];
-            pom = UnityEngine.GameObject.Find(ime[odb]).guiTexture.pixelInset; pom.y = pom2;
+            pom = UnityEngine.GameObject.Find(ime[odb]).guiTexture.pixelInset; pom.y = PiksY[odb];
             UnityEngine.GameObject.Find(ime[odb]).guiTexture.pixelInset = pom;
-            float pom3 = Pozicija[odb];
-            UnityEngine.Vector3 pos = UnityEngine.GameObject.Find(ime[odb]).guiTexture.transform.position; pos.x = pom3;
+            UnityEngine.Vector3 pos = UnityEngine.GameObject.Find(ime[odb]).guiTexture.transform.position; pos.x = Pozicija[odb];
             UnityEngine.GameObject.Find(ime[odb]).guiTexture.transform.position = pos;
         }
     }

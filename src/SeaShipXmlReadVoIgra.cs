@@ -21,8 +21,7 @@ public int i;
 	
 	public static string GetiPhoneDocumentsPath()
 	{
-		string path = "/mnt/sdcard/Android/data/";
-		return path;
+		return "/mnt/sdcard/Android/data/";
 	}
 	
 	void Start () {

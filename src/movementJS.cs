@@ -462,12 +462,8 @@ public class movementJS : MonoBehaviour {
 					
 					// Change the location of the joystick graphic to match where the touch is
 						
-				float xx;
-				float yy;
-				xx = Mathf.Clamp( guiTouchPos.x, guiBoundary.min.x, guiBoundary.max.x );
-				SetInsetX(gui, xx);
-				yy = Mathf.Clamp( guiTouchPos.y, guiBoundary.min.y, guiBoundary.max.y );
- 				SetInsetY(gui, yy);
+				SetInsetX(gui, Mathf.Clamp( guiTouchPos.x, guiBoundary.min.x, guiBoundary.max.x ));
+ 				SetInsetY(gui, Mathf.Clamp( guiTouchPos.y, guiBoundary.min.y, guiBoundary.max.y ));
  				broj++;
 						
 				Stavi();
