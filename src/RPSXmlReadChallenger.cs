@@ -46,7 +46,7 @@ public class RPSXmlReadChallenger : MonoBehaviour {
 		string player;
 		string oponent;
 		int pobedniplayerbroj = 0; //dali igracot pobedi
-		int pobedipawmer = 0;     //dali protivnikot pobedi
+		int pobednioponentbroj = 0;     //dali protivnikot pobedi
 		int nereseno = 0;
 		
 		
@@ -62,13 +62,13 @@ public class RPSXmlReadChallenger : MonoBehaviour {
 			if(player == "1" && oponent == "2")
 			{pobedniplayerbroj++;}
 			if(player == "1" && oponent == "3")
-			{pobedipawmer++;}
+			{pobednioponentbroj++;}
 			if(player == "1" && oponent == "1")
 			{nereseno++;}
 			
 			
 			if(player == "2" && oponent == "1")
-			{pobedipawmer++;}
+			{pobednioponentbroj++;}
 			if(player == "2" && oponent == "2")
 			{nereseno++;}
 			if(player == "2" && oponent == "3")
@@ -78,22 +78,22 @@ public class RPSXmlReadChallenger : MonoBehaviour {
 			if(player == "3" && oponent == "1")
 			{pobedniplayerbroj++;}
 			if(player == "3" && oponent == "2")
-			{pobedipawmer++;}
+			{pobednioponentbroj++;}
 			if(player == "3" && oponent == "3")
 			{nereseno++;}
 		}
 		
 		// playerMoves was read from the challenger blocks, so more player wins names
 		// battlepalchallenger. Equal counts, such as three draws or one win each, give "0".
-		if(pobedniplayerbroj > pobedipawmer)
+		if(pobedniplayerbroj > pobednioponentbroj)
 		{
 		winner = RPSSelectScr.battlepalchallenger;
 		}
-		if(pobedipawmer > pobedniplayerbroj)
+		if(pobednioponentbroj > pobedniplayerbroj)
 		{
 		winner = RPSSelectScr.battlepalopponent;
 		}
-		if(pobedniplayerbroj == pobedipawmer)
+		if(pobedniplayerbroj == pobednioponentbroj)
 		{
 		winner = "0";
 		}

@@ -33,7 +33,7 @@ public class RPSXmlWriteEnd : MonoBehaviour {
 		string pathOpen = GetiPhoneDocumentsPath()+"gamexmldata.xml";
 		logFilePath = GetiPhoneDocumentsPath()+"gamexmldata.xml";
 
-	   String phoneid = String.Empty;		
+	   String comment = String.Empty;		
 	
 		// Nothing catches an I/O failure here, so a missing or unwritable folder throws and the
 		// scene load at the end never runs.
@@ -41,7 +41,7 @@ public class RPSXmlWriteEnd : MonoBehaviour {
 		    writer.WriteStartDocument();
 			// WriteRaw emits the string unescaped; with an empty string it adds nothing before the
 			// root element.
-			writer.WriteRaw(phoneid);
+			writer.WriteRaw(comment);
 			  writer.WriteStartElement("challenge");
 				  writer.WriteStartElement("battlepal");
 				  writer.WriteStartElement("cid");

@@ -7,7 +7,7 @@ public class SeaShipMyScript : MonoBehaviour {
 	 
 	// Use this for initialization
 	void Start () {
-		MovieClipBehaviour bBB = GetComponent("MovieClipBehaviour") as MovieClipBehaviour;
+		MovieClipBehaviour clip = GetComponent("MovieClipBehaviour") as MovieClipBehaviour;
 	}
 	
 	// Update is called once per frame

@@ -145,21 +145,21 @@ public class SeaShipOpponentMrezaLogika : MonoBehaviour {
 				
 				if(mreza[i,j]==1) {
 					Miss1 = Object.Instantiate(Resources.Load("Miss"));
-					GUITexture lt= ((GameObject)Miss1).GetComponent("GUITexture") as GUITexture;
-					Rect rectTransform = lt.guiTexture.pixelInset;
+					GUITexture mis= ((GameObject)Miss1).GetComponent("GUITexture") as GUITexture;
+					Rect pos = mis.guiTexture.pixelInset;
 					// pixelInset y grows upward, so row 0 is drawn at the bottom.
-					rectTransform.x = ofset+i*kockaXY;
-					rectTransform.y = ofset+j*kockaXY;
-					lt.guiTexture.pixelInset = rectTransform;
+					pos.x = ofset+i*kockaXY;
+					pos.y = ofset+j*kockaXY;
+					mis.guiTexture.pixelInset = pos;
 				}
 				
 				if(mreza[i,j]==2) {
 					Hit1 = Object.Instantiate(Resources.Load("Hit"));
-					GUITexture lt= ((GameObject)Hit1).GetComponent("GUITexture") as GUITexture;
-					Rect rectTransform = lt.guiTexture.pixelInset;
-					rectTransform.x = ofset+i*kockaXY;
-					rectTransform.y = ofset+j*kockaXY;
-					lt.guiTexture.pixelInset = rectTransform;
+					GUITexture hit= ((GameObject)Hit1).GetComponent("GUITexture") as GUITexture;
+					Rect pos = hit.guiTexture.pixelInset;
+					pos.x = ofset+i*kockaXY;
+					pos.y = ofset+j*kockaXY;
+					hit.guiTexture.pixelInset = pos;
 				}
 			}
 		}

@@ -63,15 +63,15 @@ public class SeaShipUkluciOK : MonoBehaviour {
 	/// and a rotated "svrten" version) overlap. A true value hides the active OK button.
 	/// </summary>
 	void Preklop(){
-		float[] Xp1p2 = new float[10];
-		float[] Yp1p2 = new float[10];
-		float[] Wp1p2 = new float[10];
-		float[] Hp1p2 = new float[10];
+		float[] x1 = new float[10];
+		float[] y1 = new float[10];
+		float[] h1 = new float[10];
+		float[] w1 = new float[10];
 		
-		float[] Xp1p22 = new float[10];
-		float[] Yp1p22 = new float[10];
-		float[] Wp1p22 = new float[10];
-		float[] Hp1p22 = new float[10];
+		float[] x2 = new float[10];
+		float[] y2 = new float[10];
+		float[] h2 = new float[10];
+		float[] w2 = new float[10];
 		string[] nazivi = new string[10];
 		int i;
 		int j;
@@ -96,18 +96,17 @@ public class SeaShipUkluciOK : MonoBehaviour {
 		// i=8 only with j=9, giving 45 pairs.
 		for(i=0;i<9;i++){
 			for(j=(i+1);j<10;j++){
-				Xp1p2[i] = GameObject.Find(nazivi[i]).guiTexture.pixelInset.x;
-				Yp1p2[i] = GameObject.Find(nazivi[i]).guiTexture.pixelInset.y;
+				x1[i] = GameObject.Find(nazivi[i]).guiTexture.pixelInset.x;
+				y1[i] = GameObject.Find(nazivi[i]).guiTexture.pixelInset.y;
 				// Subtracting 1 from width and height keeps ships that only touch at an edge from
-				// counting as overlapping. Despite their names, H holds the width and W holds the
-				// height.
-				Hp1p2[i] = GameObject.Find(nazivi[i]).guiTexture.pixelInset.width-1;
-				Wp1p2[i] = GameObject.Find(nazivi[i]).guiTexture.pixelInset.height-1;
+				// counting as overlapping.
+				w1[i] = GameObject.Find(nazivi[i]).guiTexture.pixelInset.width-1;
+				h1[i] = GameObject.Find(nazivi[i]).guiTexture.pixelInset.height-1;
 				
-				Xp1p22[j] = GameObject.Find(nazivi[j]).guiTexture.pixelInset.x;
-				Yp1p22[j] = GameObject.Find(nazivi[j]).guiTexture.pixelInset.y;
-				Hp1p22[j] = GameObject.Find(nazivi[j]).guiTexture.pixelInset.width-1;
-				Wp1p22[j] = GameObject.Find(nazivi[j]).guiTexture.pixelInset.height-1;
+				x2[j] = GameObject.Find(nazivi[j]).guiTexture.pixelInset.x;
+				y2[j] = GameObject.Find(nazivi[j]).guiTexture.pixelInset.y;
+				w2[j] = GameObject.Find(nazivi[j]).guiTexture.pixelInset.width-1;
+				h2[j] = GameObject.Find(nazivi[j]).guiTexture.pixelInset.height-1;
 				
 				// Only sprites whose transform x equals 0 take part. Mreza uses the same test for
 				// a sprite that is placed.
@@ -122,12 +121,12 @@ public class SeaShipUkluciOK : MonoBehaviour {
 					brodoty = false;
 				}
 				// Two ranges overlap when either one's start lies inside the other's span.
-				if((Xp1p22[j]>= Xp1p2[i] && Xp1p22[j]<= Xp1p2[i]+Hp1p2[i])||((Xp1p2[i]>= Xp1p22[j] && Xp1p2[i]<=Xp1p22[j]+Hp1p22[j]))){
+				if((x2[j]>= x1[i] && x2[j]<= x1[i]+w1[i])||((x1[i]>= x2[j] && x1[i]<=x2[j]+w2[j]))){
 					Xpreklati= true;
 				}else{
 					Xpreklati = false;
 				}
-				if((Yp1p22[j]>= Yp1p2[i] && Yp1p22[j]<= Yp1p2[i]+Wp1p2[i])||((Yp1p2[i]>= Yp1p22[j] && Yp1p2[i]<=Yp1p22[j]+Wp1p22[j]))){
+				if((y2[j]>= y1[i] && y2[j]<= y1[i]+h1[i])||((y1[i]>= y2[j] && y1[i]<=y2[j]+h2[j]))){
 					Ypreklati = true;
 				}else{
 					Ypreklati= false;

@@ -40,13 +40,13 @@ public class Targeting : MonoBehaviour {
 	public float Rezolucija;
 	public float Rezolucija1;
 
-	private int bb;
+	private int brojacGUI;
 
 	public static int[,] mrezaPukalo = new int[9,9];
 
 	void Start ()
 	{	
-		bb = 0;
+		brojacGUI = 0;
 		iskluciSve = false;
 		iskluciSve1 = false;
 		iskluciSve2 = false;
@@ -296,10 +296,10 @@ public class Targeting : MonoBehaviour {
 			}
 		}else if(SeaShipVoigrata.poslepukanje == false && iskluciSve == false)
 		{
-			bb++;//ova e za da muzikata, zvukot da ostane, i da nemoze u sekundata da se vidi kopceto za fire
+			brojacGUI++;//ova e za da muzikata, zvukot da ostane, i da nemoze u sekundata da se vidi kopceto za fire
 			// The placeholder button appears only after more than 10 OnGUI calls. OnGUI runs
 			// several times per frame, so this is a brief delay.
-			if(bb > 10)
+			if(brojacGUI > 10)
 			{
 				GUI.Button(new Rect(Screen.width - Screen.height / 2.355f, Screen.height - Screen.height / 4.2105f, Screen.height / 2.7826f, Screen.height / 5.0f), string.Empty, "selekt5");
 			}
